@@ -50,7 +50,7 @@ namespace GravshipTimeout
         public override void PostExposeData()
         {
             base.PostExposeData();
-            Scribe_Values.Look(ref timeoutEndTick, "gravshipTimeoutEndTick", 0);
+            Scribe_Values.Look(ref timeoutEndTick, "gravshipTimeoutEndTick", -1);
         }
 
         public override string CompInspectStringExtra()
