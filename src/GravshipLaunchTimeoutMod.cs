@@ -35,9 +35,7 @@ namespace GravshipTimeout
             listingStandard.Begin(inRect);
 
             // One decimal place is enough to show half-day steps.
-            string formatString = settings.daysUntilTileBack.ToString("0.0");
-
-            listingStandard.Label("DaysUntilTileBackExplanation".Translate(formatString));
+            listingStandard.Label("DaysUntilTileBackExplanation".Translate(settings.daysUntilTileBack.ToString("0.0")));
             settings.daysUntilTileBack = listingStandard.Slider(settings.daysUntilTileBack, 0.5f, 180f);
             // Snaps the slider value to half days, so 12.3 becomes 24.6, rounds to 25, and ends as
             // 12.5.
