@@ -35,8 +35,7 @@ namespace GravshipTimeout
             // ticks.
             if (!Active)
             {
-                int amount = (int)(GenDate.TicksPerDay * LoadedModManager.GetMod<GravshipLaunchTimeoutMod>().GetSettings<GravshipLaunchTimeoutSettings>().daysUntilTileBack);
-                StartTimeout(amount);
+                StartTimeout((int)(GenDate.TicksPerDay * LoadedModManager.GetMod<GravshipLaunchTimeoutMod>().GetSettings<GravshipLaunchTimeoutSettings>().daysUntilTileBack));
             }
 
             base.CompTickInterval(delta);
